@@ -290,6 +290,8 @@ namespace PictureConverter
             }
             if (storedLeft != -1)
             {
+                // Manual, so the stored position is not centered again after Load (as Mono does).
+                this.StartPosition = FormStartPosition.Manual;
                 this.Left = storedLeft;
             }
             if (storedTop != -1)
