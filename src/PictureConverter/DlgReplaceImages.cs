@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace PictureConverter
 {
     /// <summary>
-    /// Asks before the original images are replaced. Yes answers DialogResult.Yes, No and the
-    /// Escape key answer DialogResult.No.
+    /// Asks before the original images are replaced. Yes answers DialogResult.Yes; No, the
+    /// Escape key and closing the window answer DialogResult.No.
     /// </summary>
     public class DlgReplaceImages : Form
     {
@@ -28,6 +28,17 @@ namespace PictureConverter
             lblMessage.Text = rm.GetString((string)lblMessage.Tag, culture);
             btnYes.Text = rm.GetString((string)btnYes.Tag, culture);
             btnNo.Text = rm.GetString((string)btnNo.Tag, culture);
+        }
+
+        /// <summary>
+        /// Closing the window in any other way than with Yes answers No.
+        /// </summary>
+        private void DlgReplaceImages_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.Yes)
+            {
+                this.DialogResult = DialogResult.No;
+            }
         }
 
         /// <summary>
@@ -95,7 +106,8 @@ namespace PictureConverter
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnNo;
             this.ClientSize = new System.Drawing.Size(384, 111);
-            this.ControlBox = false;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Controls.Add(this.btnNo);
             this.Controls.Add(this.btnYes);
             this.Controls.Add(this.lblMessage);
@@ -105,6 +117,7 @@ namespace PictureConverter
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Tag = "dlg_replace_title";
             this.Text = "dlg_replace_title";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DlgReplaceImages_FormClosing);
             this.ResumeLayout(false);
         }
 
