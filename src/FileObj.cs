@@ -92,10 +92,10 @@ public class FileObj
     /// <returns>the complete path with filename and filetype</returns>
     public string GetFullName()
     {
-        // Builds the path with a backslash and a dot, so an empty path gives a leading "\" and an
-        // empty filetype leaves a trailing ".". For path "c:\img", name "a", filetype "png" it
-        // returns "c:\img\a.png".
-        return path + @"\" + name + @"." + filetype;
+        // Builds the path with the platform's directory separator and a dot, so an empty path
+        // gives a leading separator and an empty filetype leaves a trailing ".". On Windows, for
+        // path "c:\img", name "a", filetype "png" it returns "c:\img\a.png".
+        return path + System.IO.Path.DirectorySeparatorChar + name + @"." + filetype;
     }
 
     public override string ToString()

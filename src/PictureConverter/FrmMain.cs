@@ -832,7 +832,15 @@ namespace PictureConverter
                     // LOAD PROPERTY ITEMS TO NEW IMAGE
                     foreach (PropertyItem item in orig_propItem)
                     {
-                        result.SetPropertyItem(item);
+                        // Mono's GDI+ refuses some items, such as the gamma of a PNG. Those are
+                        // left out instead of ending the batch.
+                        try
+                        {
+                            result.SetPropertyItem(item);
+                        }
+                        catch (NotSupportedException)
+                        {
+                        }
                     }
 
                     // CHECK FILE EXT. OF PICTURE

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
@@ -22,8 +23,22 @@ namespace PictureConverter.Tests
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        // Mono posts the results of background work to the first thread that ran a window, so
+        // every start runs on this one thread.
+        private static readonly BlockingCollection<Action> uiWork = new BlockingCollection<Action>();
+
         static Ui()
         {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in uiWork.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
             // the settings of the test runs are kept apart from the user's
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "PictureConverter.Tests", Guid.NewGuid().ToString()));
         }
@@ -38,7 +53,7 @@ namespace PictureConverter.Tests
         }
 
         /// <summary>
-        /// Runs Program.Main on an STA thread, calls body once the main window is idle, then
+        /// Runs Program.Main on the STA thread, calls body once the main window is idle, then
         /// closes the window. With fresh false the saved settings are read again instead of reset.
         /// </summary>
         public static void Start(Action<FrmMain> body, bool fresh = true)
@@ -52,7 +67,8 @@ namespace PictureConverter.Tests
                 Settings.Reload();
             }
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            uiWork.Add(() =>
             {
                 EventHandler idle = null;
                 idle = (sender, e) =>
@@ -78,10 +94,9 @@ namespace PictureConverter.Tests
                 {
                     error = ex is TargetInvocationException ? ex.InnerException : ex;
                 }
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -155,11 +170,15 @@ namespace PictureConverter.Tests
         }
 
         /// <summary>
-        /// Clicks Start, answers a question with answer and waits until the batch is done.
+        /// Clicks Start, answers the replace question if one is given and waits until the batch
+        /// is done.
         /// </summary>
-        public static void Convert(FrmMain form, DialogResult answer = DialogResult.Yes)
+        public static void Convert(FrmMain form, DialogResult? answer = null)
         {
-            Answer(answer);
+            if (answer.HasValue)
+            {
+                Answer(answer.Value);
+            }
             Click(form, "btnResize");
             BackgroundWorker worker = Get<BackgroundWorker>(form, "backgroundWorker");
             // RunWorkerCompleted disables Cancel again once the batch is over
