@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -134,6 +135,209 @@ namespace PictureConverter.Tests
                 Assert.Equal("40 x 80", Ui.SizeOf(Path.Combine(folder, "b.jpg")));
                 Assert.Equal(new[] { "a.jpg" }, Ui.Get<ListView>(form, "lViewImages").Items.Cast<ListViewItem>().Select(i => i.Text));
             });
+        }
+
+        private static void Drag(ListView list, string method, DragEventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { e });
+        }
+
+        private static DragDropEffects DragEnter(ListView list, DataObject data)
+        {
+            DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Drag(list, "OnDragEnter", e);
+            return e.Effect;
+        }
+
+        private static DataObject Files(params string[] paths)
+        {
+            return new DataObject(DataFormats.FileDrop, paths);
+        }
+
+        [Fact]
+        public void DropAcceptsImagesAndFoldersAndAppendsWithoutDuplicates()
+        {
+            string folder = Ui.Images("a.jpg:40x30", "b.png:40x30");
+            string more = Ui.Images("c.gif:40x30");
+            string text = Path.Combine(folder, "notes.txt");
+            File.WriteAllText(text, "not an image");
+            Ui.Start(form =>
+            {
+                ListView list = Ui.Get<ListView>(form, "lViewImages");
+                Assert.Equal(DragDropEffects.None, DragEnter(list, Files(text)));
+                Assert.Equal(DragDropEffects.None, DragEnter(list, new DataObject(DataFormats.Text, "a.jpg")));
+                Assert.Equal(DragDropEffects.Copy, DragEnter(list, Files(text, Path.Combine(folder, "a.jpg"))));
+                Assert.Equal(DragDropEffects.Copy, DragEnter(list, Files(more)));
+
+                Drag(list, "OnDragDrop", new DragEventArgs(Files(Path.Combine(folder, "a.jpg")), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Drag(list, "OnDragDrop", new DragEventArgs(Files(folder, more), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal("a.jpg b.png c.gif", string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)));
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+            });
+        }
+
+        [Fact]
+        public void CheckingCountsAndEnablesTheButtons()
+        {
+            string folder = Ui.Images("a.jpg:40x30", "b.png:40x30", "c.bmp:40x30");
+            Ui.Start(form =>
+            {
+                ListView list = Ui.Get<ListView>(form, "lViewImages");
+                Func<string> state = () => Ui.Get<Label>(form, "lblSelectedNum").Text + " " +
+                    string.Join(" ", new[] { "btnResize", "btnSelectAll", "btnSelectNone" }.Select(b => Ui.Get<Button>(form, b).Enabled ? 1 : 0));
+                Assert.Equal("0 0 0 0", state());
+
+                Ui.OpenFolder(form, folder);
+                Assert.Equal("3 1 0 1", state());
+                Ui.Click(form, "btnSelectNone");
+                Assert.Equal("0 0 1 0", state());
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.False(i.Checked));
+                list.Items[1].Checked = true;
+                Assert.Equal("1 1 1 1", state());
+                Ui.Click(form, "btnSelectAll");
+                Assert.Equal("3 1 0 1", state());
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+            });
+        }
+
+        [Fact]
+        public void OutputFormatAndJpegQuality()
+        {
+            string folder = Ui.Images("a.png:400x300");
+            Ui.Start(form =>
+            {
+                Ui.OpenFolder(form, folder);
+                TrackBar quality = Ui.Get<TrackBar>(form, "trkBarJPGQuality");
+                ComboBox format = Ui.Get<ComboBox>(form, "cboxFormat");
+                TextBox saveFolder = Ui.Get<TextBox>(form, "txtBoxSaveFolder");
+                Ui.Get<RadioButton>(form, "rbtnResolutionNoChange").Checked = true;
+                Assert.False(quality.Enabled);
+                Ui.Get<RadioButton>(form, "rbtnFormatChange").Checked = true;
+                Assert.True(quality.Enabled);
+
+                format.Text = "gif";
+                Assert.False(quality.Enabled);
+                Ui.Convert(form);
+                using (Image image = Image.FromFile(Path.Combine(saveFolder.Text, "a.gif")))
+                {
+                    Assert.Equal(ImageFormat.Gif, image.RawFormat);
+                }
+
+                format.Text = "jpg";
+                Assert.True(quality.Enabled);
+                long[] sizes = new long[2];
+                foreach (int value in new[] { 10, 90 })
+                {
+                    quality.Value = value;
+                    Assert.Equal(value + " %", Ui.Get<Label>(form, "lblJPGQuality").Text);
+                    saveFolder.Text = Path.Combine(folder, "q" + value);
+                    Ui.Convert(form);
+                    sizes[value / 90] = new FileInfo(Path.Combine(saveFolder.Text, "a.jpg")).Length;
+                }
+                Assert.True(sizes[0] < sizes[1]);
+            });
+        }
+
+        [Fact]
+        public void CancelStopsAfterTheCurrentFile()
+        {
+            string folder = Ui.Images(Enumerable.Range(0, 20).Select(i => "p" + i + ".jpg:1200x900").ToArray());
+            Ui.Start(form =>
+            {
+                Ui.OpenFolder(form, folder);
+                Ui.Get<RadioButton>(form, "rbtnResolutionNoChange").Checked = true;
+                Ui.Click(form, "btnResize");
+                Assert.False(Ui.Get<Button>(form, "btnResize").Enabled);
+                Ui.Click(form, "btnCancel");
+                Ui.Wait(form);
+
+                int written = Directory.GetFiles(Path.Combine(folder, "converted")).Length;
+                Assert.InRange(written, 1, 19);
+                Assert.True(Ui.Get<Button>(form, "btnResize").Enabled);
+                Assert.False(Ui.Get<Button>(form, "btnCancel").Enabled);
+                Assert.True(Ui.Get<GroupBox>(form, "grpImageSize").Enabled);
+                Assert.True(Ui.Get<ListView>(form, "lViewImages").Enabled);
+            });
+        }
+
+        [Fact]
+        public void FlagsSwitchEveryTextBetweenGermanAndEnglish()
+        {
+            Ui.Start(form =>
+            {
+                Form dialog = Ui.Get<Form>(form, "DlgReplaceImages");
+                Control[] controls = AllControls(form).Concat(AllControls(dialog)).Concat(new[] { dialog }).Where(c => c.Tag is string).ToArray();
+                string[] english = controls.Select(c => c.Text).ToArray();
+                Assert.Contains("Yes", english);
+
+                Ui.Click(form, "picBoxLangDe");
+                string[] german = controls.Select(c => c.Text).ToArray();
+                Assert.Contains("Starten", german);
+                Assert.Contains("Ja", german);
+                Assert.All(english.Zip(german, (en, de) => en + "|" + de), pair => Assert.NotEqual(pair.Split('|')[0], pair.Split('|')[1]));
+                Assert.Equal("Umwandeln in", Ui.Get<RadioButton>(form, "rbtnFormatChange").Text);
+
+                Ui.Click(form, "picBoxLangEn");
+                Assert.Equal(english, controls.Select(c => c.Text).ToArray());
+            });
+        }
+
+        [Fact]
+        public void ClosingSavesWhatTheNextStartRestores()
+        {
+            string folder = Ui.Images("a.jpg:40x30");
+            string saveFolder = Path.Combine(folder, "out");
+            Ui.Start(form =>
+            {
+                Ui.OpenFolder(form, folder);
+                Ui.Get<TextBox>(form, "txtBoxSaveFolder").Text = saveFolder;
+                Ui.Get<RadioButton>(form, "rbtnFormatChange").Checked = true;
+                Ui.Get<ComboBox>(form, "cboxFormat").Text = "png";
+                Ui.Get<TrackBar>(form, "trkBarJPGQuality").Value = 35;
+                Ui.Get<RadioButton>(form, "rbtnResolutionDefault").Checked = true;
+                Ui.Get<ComboBox>(form, "cboxResolutionsDefault").SelectedIndex = 5;
+                Ui.Get<CheckBox>(form, "chkBoxResizeIntoBox").Checked = true;
+                Ui.Get<CheckBox>(form, "chkBoxAllowNewBigger").Checked = true;
+                Ui.Get<RadioButton>(form, "rbtnReplaceImages").Checked = true;
+                form.Bounds = new Rectangle(30, 20, 900, 720);
+                Ui.Click(form, "picBoxLangDe");
+            });
+            Ui.Start(form =>
+            {
+                Assert.Equal(new Rectangle(30, 20, 900, 720), form.Bounds);
+                Assert.Equal(folder, Ui.Get<string>(form, "initialDirOpen"));
+                Assert.Equal(saveFolder, Ui.Get<TextBox>(form, "txtBoxSaveFolder").Text);
+                Assert.True(Ui.Get<RadioButton>(form, "rbtnFormatChange").Checked);
+                Assert.Equal("png", Ui.Get<ComboBox>(form, "cboxFormat").Text);
+                Assert.Equal(35, Ui.Get<TrackBar>(form, "trkBarJPGQuality").Value);
+                Assert.True(Ui.Get<RadioButton>(form, "rbtnResolutionDefault").Checked);
+                Assert.Equal("1600 x 1200", Ui.Get<ComboBox>(form, "cboxResolutionsDefault").Text);
+                Assert.True(Ui.Get<CheckBox>(form, "chkBoxResizeIntoBox").Checked);
+                Assert.True(Ui.Get<CheckBox>(form, "chkBoxAllowNewBigger").Checked);
+                Assert.True(Ui.Get<RadioButton>(form, "rbtnReplaceImages").Checked);
+                Assert.Equal("Starten", Ui.Get<Button>(form, "btnResize").Text);
+            }, false);
+        }
+
+        [Fact]
+        public void LogHoldsTheMessageThenTheExceptionBlock()
+        {
+            string missing = Path.Combine(Ui.Images(), "gone.jpg");
+            string logFile = Path.Combine(Path.GetDirectoryName(missing), "log.txt");
+            Ui.Start(form =>
+            {
+                FileHolder fh = Ui.Get<FileHolder>(form, "fh");
+                Assert.False(fh.IsImageFile(missing, true));
+                fh.globalLog.SaveAsFile(logFile);
+            });
+
+            string log = File.ReadAllText(logFile);
+            int message = log.IndexOf("IsImageFile(): FileNotFoundException (Path: " + missing + ")");
+            int exceptions = log.IndexOf("exception messages");
+            int level = log.IndexOf("=== Exception Level 0 ===\nMessage: ");
+            Assert.StartsWith("simple messages", log);
+            Assert.True(0 < message && message < exceptions && exceptions < level, log);
+            Assert.Contains("Stack Trace:", log.Substring(level));
         }
     }
 }

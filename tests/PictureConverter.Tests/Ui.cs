@@ -96,7 +96,10 @@ namespace PictureConverter.Tests
                 }
                 done.Set();
             });
-            done.Wait();
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
+            {
+                throw new TimeoutException("the window did not close, a dialog may be waiting");
+            }
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -180,6 +183,14 @@ namespace PictureConverter.Tests
                 Answer(answer.Value);
             }
             Click(form, "btnResize");
+            Wait(form);
+        }
+
+        /// <summary>
+        /// Waits until a started batch is done.
+        /// </summary>
+        public static void Wait(FrmMain form)
+        {
             BackgroundWorker worker = Get<BackgroundWorker>(form, "backgroundWorker");
             // RunWorkerCompleted disables Cancel again once the batch is over
             while (worker.IsBusy || Get<Button>(form, "btnCancel").Enabled)
