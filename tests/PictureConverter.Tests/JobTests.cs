@@ -126,6 +126,7 @@ namespace PictureConverter.Tests
                 byte[] original = File.ReadAllBytes(Path.Combine(folder, "a.jpg"));
 
                 Ui.Convert(form, DialogResult.No);
+                Ui.Convert(form, DialogResult.Cancel);
                 Assert.Equal(new[] { "a.jpg", "b.png", "c.bmp" }, Names(folder));
                 Assert.Equal(original, File.ReadAllBytes(Path.Combine(folder, "a.jpg")));
 
