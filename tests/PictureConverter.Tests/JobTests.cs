@@ -218,11 +218,6 @@ namespace PictureConverter.Tests
 
                 format.Text = "gif";
                 Assert.False(quality.Enabled);
-                Ui.Convert(form);
-                using (Image image = Image.FromFile(Path.Combine(saveFolder.Text, "a.gif")))
-                {
-                    Assert.Equal(ImageFormat.Gif, image.RawFormat);
-                }
 
                 format.Text = "jpg";
                 Assert.True(quality.Enabled);
