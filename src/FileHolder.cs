@@ -222,7 +222,7 @@ public class FileHolder
         return -1;
     }
     /// <summary>
-    /// not working like intended. checks if image is valid.
+    /// checks if image is valid: the first four bytes, read as Latin-1 text, start with a jpg, bmp, gif, png or tif signature.
     /// </summary>
     /// <param name="imageStream"></param>
     /// <returns></returns>
@@ -237,7 +237,9 @@ public class FileHolder
                                         "ÿØ",
                                         "BM",
                                         "GIF",
-                                        Encoding.ASCII.GetString(new byte[] { 137, 80, 78, 71 })
+                                        Encoding.GetEncoding(28591).GetString(new byte[] { 137, 80, 78, 71 }),
+                                        "II*\0",
+                                        "MM\0*"
                                         };
             // Reads up to four bytes. The return value is not checked, so a shorter file leaves
             // zeros in the rest of the header.
@@ -247,7 +249,7 @@ public class FileHolder
             //Check file signatures
             foreach (string imageSignature in imageSignatures)
             {
-                if (imageSignature.StartsWith(imageSignature))
+                if (Encoding.GetEncoding(28591).GetString(header).StartsWith(imageSignature, StringComparison.Ordinal))
                 {
                     isValid = true;
                     break;

@@ -137,6 +137,7 @@ namespace PictureConverter.Tests
 
             string folder = Ui.Images("a.jpg:40x30", "b.png:40x30");
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not an image");
+            File.WriteAllText(Path.Combine(folder, "notes.png"), "not an image");
             string sub = Path.Combine(folder, "sub");
             Directory.Move(Ui.Images("c.gif:40x30"), sub);
             Func<string> listed = () => string.Join(" ", fh.fileList.Select(f => f.ToString()).OrderBy(n => n));
