@@ -875,6 +875,7 @@ namespace PictureConverter
                         switch (finalFileExt)
                         {
                             case "jpg":
+                            case "jpeg":
                                 // GET ENCODER INFO
                                 ImageCodecInfo info = GetEncoder(ImageFormat.Jpeg);
                                 // Create an Encoder object
@@ -896,6 +897,7 @@ namespace PictureConverter
                                 result.Save(fullSaveImgName, ImageFormat.Gif);
                                 break;
                             case "tif":
+                            case "tiff":
                                 result.Save(fullSaveImgName, ImageFormat.Tiff);
                                 break;
                             default:                                

@@ -204,7 +204,7 @@ namespace PictureConverter.Tests
         [Fact]
         public void OutputFormatAndJpegQuality()
         {
-            string folder = Ui.Images("a.png:400x300");
+            string folder = Ui.Images("a.png:400x300", "f.jpeg:400x300", "g.tiff:400x300");
             Ui.Start(form =>
             {
                 Ui.OpenFolder(form, folder);
@@ -213,6 +213,14 @@ namespace PictureConverter.Tests
                 TextBox saveFolder = Ui.Get<TextBox>(form, "txtBoxSaveFolder");
                 Ui.Get<RadioButton>(form, "rbtnResolutionNoChange").Checked = true;
                 Assert.False(quality.Enabled);
+                Ui.Convert(form);
+                foreach (string name in new[] { "f.jpeg", "g.tiff" })
+                {
+                    using (Image image = Image.FromFile(Path.Combine(saveFolder.Text, name)))
+                    {
+                        Assert.Equal(Ui.Format(name), image.RawFormat);
+                    }
+                }
                 Ui.Get<RadioButton>(form, "rbtnFormatChange").Checked = true;
                 Assert.True(quality.Enabled);
 

@@ -227,10 +227,12 @@ namespace PictureConverter.Tests
         {
             switch (Path.GetExtension(fileName).ToLower())
             {
-                case ".jpg": return ImageFormat.Jpeg;
+                case ".jpg":
+                case ".jpeg": return ImageFormat.Jpeg;
                 case ".png": return ImageFormat.Png;
                 case ".gif": return ImageFormat.Gif;
-                case ".tif": return ImageFormat.Tiff;
+                case ".tif":
+                case ".tiff": return ImageFormat.Tiff;
                 default: return ImageFormat.Bmp;
             }
         }
