@@ -170,9 +170,9 @@ public class FileHolder
                     // add file to the filelist
                     fo = new FileObj();
                     fo.SetPath(Path.GetDirectoryName(path));
-                    // The extension is stored lower-cased and without its dot, so "Photo.JPG" is
-                    // kept as name "Photo" and type "jpg".
-                    typestr = Path.GetExtension(Path.GetFileName(path)).ToLower();
+                    // The extension is stored as the file has it, without its dot, so "Photo.JPG"
+                    // is kept as name "Photo" and type "JPG".
+                    typestr = Path.GetExtension(Path.GetFileName(path));
                     fo.SetFiletype(typestr.Substring(1));
                     fo.SetName(Path.GetFileNameWithoutExtension(path));
                     fo.SetDoResize(false);
@@ -195,7 +195,7 @@ public class FileHolder
                         // add file to the filelist
                         fo = new FileObj();
                         fo.SetPath(Path.GetDirectoryName(filePath));
-                        typestr = Path.GetExtension(Path.GetFileName(filePath)).ToLower();
+                        typestr = Path.GetExtension(Path.GetFileName(filePath));
                         fo.SetFiletype(typestr.Substring(1));
                         fo.SetName(Path.GetFileNameWithoutExtension(filePath));
                         fo.SetDoResize(false);

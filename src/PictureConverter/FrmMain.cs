@@ -172,7 +172,7 @@ namespace PictureConverter
             {
                 ListViewItem item = new ListViewItem(fileObj.GetName() + "." + fileObj.GetFiletype());
                 item.Checked = fileObj.GetDoResize();
-                switch (fileObj.GetFiletype())
+                switch (fileObj.GetFiletype().ToLower())
                 {
                     case "bmp":
                         item.ImageIndex = 0;
@@ -854,11 +854,11 @@ namespace PictureConverter
                     }
 
                     // The file type is unchanged, so the original file is overwritten in place.
-                    if (replacePictures && finalFileExt == f.GetFiletype())
+                    if (replacePictures && finalFileExt.ToLower() == f.GetFiletype().ToLower())
                     {
                         fullSaveImgName = f.GetFullName();
                     }
-                    else if (replacePictures && finalFileExt != f.GetFiletype())
+                    else if (replacePictures && finalFileExt.ToLower() != f.GetFiletype().ToLower())
                     {
                         // With a new file type, the copy is written next to the original under a
                         // free name. The original is deleted after saving.
@@ -872,7 +872,7 @@ namespace PictureConverter
                     // SAVE IMAGE                    
                     try
                     {
-                        switch (finalFileExt)
+                        switch (finalFileExt.ToLower())
                         {
                             case "jpg":
                             case "jpeg":

@@ -204,7 +204,7 @@ namespace PictureConverter.Tests
         [Fact]
         public void OutputFormatAndJpegQuality()
         {
-            string folder = Ui.Images("a.png:400x300", "f.jpeg:400x300", "g.tiff:400x300");
+            string folder = Ui.Images("a.png:400x300", "f.jpeg:400x300", "g.tiff:400x300", "PHOTO.JPG:400x300");
             Ui.Start(form =>
             {
                 Ui.OpenFolder(form, folder);
@@ -214,7 +214,7 @@ namespace PictureConverter.Tests
                 Ui.Get<RadioButton>(form, "rbtnResolutionNoChange").Checked = true;
                 Assert.False(quality.Enabled);
                 Ui.Convert(form);
-                foreach (string name in new[] { "f.jpeg", "g.tiff" })
+                foreach (string name in new[] { "f.jpeg", "g.tiff", "PHOTO.JPG" })
                 {
                     using (Image image = Image.FromFile(Path.Combine(saveFolder.Text, name)))
                     {
