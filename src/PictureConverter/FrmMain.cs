@@ -1041,6 +1041,8 @@ namespace PictureConverter
                 thumbnail.Dispose();
             }
             thumbnailCache.Clear();
+            // The preview may show one of the disposed thumbnails.
+            picBoxThumbnail.Image = null;
         }
 
         /// <summary>
@@ -1050,7 +1052,6 @@ namespace PictureConverter
         private void ShowThumbnail(int lViewIndex)
         {
             string fPath = fh.fileList[lViewIndex].GetFullName();
-            Image img = new Bitmap(fPath);
 
             if (thumbnailCache.ContainsKey(lViewIndex))
             {
@@ -1058,15 +1059,32 @@ namespace PictureConverter
             }
             else if (fh.IsImageFile(fPath, true))
             {
+                // The file is read only for a thumbnail that is not cached yet. A damaged file
+                // gets no preview.
+                Image img;
+                try
+                {
+                    img = new Bitmap(fPath);
+                }
+                catch (Exception)
+                {
+                    return;
+                }
                 Point imgSize = GetPicDimInGivenBox(img.Width, img.Height, picBoxThumbnail.Width, picBoxThumbnail.Height);
                 // The thumbnail is scaled to fit the preview box with the image's aspect ratio.
                 thumbnailCache.Add(lViewIndex, new Bitmap(img, imgSize.X, imgSize.Y));
+                // The thumbnail keeps the original size for the resolution label.
+                thumbnailCache[lViewIndex].Tag = img.Width.ToString() + " x " + img.Height.ToString();
                 picBoxThumbnail.Image = thumbnailCache[lViewIndex];
+                img.Dispose();
+            }
+            else
+            {// a deleted file gets no preview
+                return;
             }
             // fill image data labels
             lblPreviewName.Text = fh.fileList[lViewIndex].GetName();
-            lblPreviewResolution.Text = img.Width.ToString() + " x " + img.Height.ToString();
-            img.Dispose();
+            lblPreviewResolution.Text = (string)thumbnailCache[lViewIndex].Tag;
         }
 
         private void lViewImages_SelectedIndexChanged(object sender, EventArgs e)

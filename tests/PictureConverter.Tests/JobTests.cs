@@ -66,22 +66,33 @@ namespace PictureConverter.Tests
         [Fact]
         public void PreviewShowsThumbnailNameAndSize()
         {
-            string folder = Ui.Images("a.jpg:640x480", "b.png:400x800");
+            string folder = Ui.Images("a.jpg:640x480", "b.png:400x800", "c.gif:40x30");
             Ui.Start(form =>
             {
                 Ui.OpenFolder(form, folder);
                 ListView list = Ui.Get<ListView>(form, "lViewImages");
                 Label name = Ui.Get<Label>(form, "lblPreviewName");
+                Label resolution = Ui.Get<Label>(form, "lblPreviewResolution");
                 PictureBox thumbnail = Ui.Get<PictureBox>(form, "picBoxThumbnail");
+                Action<string> hover = text => typeof(ListView).GetMethod("OnItemMouseHover", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new ListViewItemMouseHoverEventArgs(list.Items.Cast<ListViewItem>().Single(i => i.Text == text)) });
 
                 Assert.Equal(Path.GetFileNameWithoutExtension(list.Items[0].Text), name.Text);
-                ListViewItem portrait = list.Items.Cast<ListViewItem>().Single(i => i.Text == "b.png");
-                typeof(ListView).GetMethod("OnItemMouseHover", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(list, new object[] { new ListViewItemMouseHoverEventArgs(portrait) });
-
+                hover("b.png");
                 Assert.Equal("b", name.Text);
-                Assert.Equal("400 x 800", Ui.Get<Label>(form, "lblPreviewResolution").Text);
+                Assert.Equal("400 x 800", resolution.Text);
                 Assert.Equal(new Size(thumbnail.Height / 2, thumbnail.Height), thumbnail.Image.Size);
+
+                // a shown preview comes from the cache, a damaged file shows none
+                File.Delete(Path.Combine(folder, "b.png"));
+                File.WriteAllText(Path.Combine(folder, "c.gif"), "GIF89a damaged");
+                hover("c.gif");
+                hover("b.png");
+                Assert.Equal("b 400 x 800", name.Text + " " + resolution.Text);
+
+                // dropping rebuilds the list and clears the cache; the preview box still paints
+                Drag(list, "OnDragDrop", new DragEventArgs(Files(folder), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                thumbnail.DrawToBitmap(new Bitmap(thumbnail.Width, thumbnail.Height), thumbnail.ClientRectangle);
             });
         }
 
