@@ -327,11 +327,13 @@ namespace PictureConverter
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // save restore settings for next time
-            Properties.Settings.Default.MainFrmWidth = this.Width;
-            Properties.Settings.Default.MainFrmHeight = this.Height;
-            Properties.Settings.Default.MainFrmLeft = this.Left;
-            Properties.Settings.Default.MainFrmTop = this.Top;
+            // save restore settings for next time. A minimized window has an off-screen position,
+            // so its normal bounds are stored.
+            Rectangle bounds = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+            Properties.Settings.Default.MainFrmWidth = bounds.Width;
+            Properties.Settings.Default.MainFrmHeight = bounds.Height;
+            Properties.Settings.Default.MainFrmLeft = bounds.Left;
+            Properties.Settings.Default.MainFrmTop = bounds.Top;
             Properties.Settings.Default.FolderOpen = initialDirOpen;
             Properties.Settings.Default.FolderSave = initialDirSave;
             Properties.Settings.Default.OutputRbtnFormatChange = rbtnFormatChange.Checked;
@@ -743,7 +745,6 @@ namespace PictureConverter
                     // The property items are read while the image is still open, because the
                     // original is disposed before they are copied to the result.
                     PropertyItem[] orig_propItem = orig.PropertyItems;
-                    fileStream.Close();
                                         
                     // SET IMAGE RESOLUTION
                     if (resolutionSameAsOriginal)
@@ -828,6 +829,9 @@ namespace PictureConverter
                         result = new Bitmap(orig, resolution.X, resolution.Y);
                     }
                     orig.Dispose();                    
+                    // GDI+ reads the image from its stream while drawing, so the stream is closed
+                    // only now.
+                    fileStream.Close();
 
                     // LOAD PROPERTY ITEMS TO NEW IMAGE
                     foreach (PropertyItem item in orig_propItem)
@@ -915,6 +919,7 @@ namespace PictureConverter
                     }
                     catch(Exception)
                     {
+                        result.Dispose();
                         MessageBox.Show(errMsgPermissionDenied);
                         // One failed save or delete ends the whole batch. The remaining files are
                         // skipped.

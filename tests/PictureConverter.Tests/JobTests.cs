@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -120,6 +121,12 @@ namespace PictureConverter.Tests
                 Ui.Convert(form);
                 Assert.Contains("a_1.png", Names(saveFolder));
                 Assert.Equal(10, Names(saveFolder).Length);
+
+                // a damaged image ends the batch with a message
+                File.WriteAllBytes(Path.Combine(folder, "a.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0 });
+                List<string> said = Ui.Answer(DialogResult.OK);
+                Ui.Convert(form);
+                Assert.NotEmpty(Assert.Single(said));
             });
         }
 
