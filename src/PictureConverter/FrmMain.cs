@@ -968,6 +968,11 @@ namespace PictureConverter
                 }
             }
             if (refreshList) ShowInListView();
+            // An exception in the worker, e.g. from a damaged image, has ended the batch.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
         }
 
         private void lViewImages_DragEnter(object sender, DragEventArgs e)
