@@ -229,7 +229,7 @@ public class FileHolder
     private static bool IsValidImage(Stream imageStream)
     {
         // An empty stream returns false and is not read. For a non-empty stream that is accepted,
-        // the stream is closed here, so the caller's later Close runs on an already closed stream.
+        // the stream is closed here, so the caller's using block closes an already closed stream.
         if (imageStream.Length > 0)
         {
             byte[] header = new byte[4];
@@ -281,9 +281,10 @@ public class FileHolder
             {
                 // Opens the file read-only. Any exception type not caught below goes up to the
                 // caller.
-                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-                output = IsValidImage(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+                {
+                    output = IsValidImage(fs);
+                }
             }
             catch (OutOfMemoryException oofEx)
             {
@@ -311,6 +312,24 @@ public class FileHolder
                 {
                     globalLog.Add("IsImageFile(): ArgumentException (Path: " + filePath + "), ");
                     globalLog.AddExceptionData(argEx);
+                }
+                return false;
+            }
+            catch (IOException ioEx)
+            {// e.g. a file locked by another program
+                if (logOnException)
+                {
+                    globalLog.Add("IsImageFile(): IOException (Path: " + filePath + "), ");
+                    globalLog.AddExceptionData(ioEx);
+                }
+                return false;
+            }
+            catch (UnauthorizedAccessException uaEx)
+            {// e.g. a file the user may not read
+                if (logOnException)
+                {
+                    globalLog.Add("IsImageFile(): UnauthorizedAccessException (Path: " + filePath + "), ");
+                    globalLog.AddExceptionData(uaEx);
                 }
                 return false;
             }
