@@ -91,7 +91,7 @@ public class FileHolder
     private string GetExtension(string filePath, int dotNum)
     {
         string output = "";
-        int sfc = 0;
+        int dotCount = 0;
 
         // Walks backwards from the end and stops once dotNum dots have been passed, so the result
         // includes that dot. With no dot in the path the loop runs to the start and returns the
@@ -100,10 +100,10 @@ public class FileHolder
         {
             if (filePath[i] == '.')
             {
-                sfc++;
+                dotCount++;
             }
             output = filePath[i] + output;
-            if (dotNum == sfc)
+            if (dotNum == dotCount)
             {
                 break;
             }
