@@ -182,8 +182,7 @@ public class FileHolder
         } else if (Directory.Exists(path))
         {
             // path is a directory
-            string[] fileArray = null;
-            fileArray = Directory.GetFiles(path);
+            string[] fileArray = Directory.GetFiles(path);
 
             // check every single file path if its an image. add to list if not already existent
             foreach (string filePath in fileArray)
